@@ -17,7 +17,7 @@ namespace Florentis
         readonly Dictionary<string, string> extraData = new Dictionary<string, string>();
         string who, why, when;
 
-        public bool IsCaptured { get; private set; }
+        public bool IsCaptured => when != null;
         public int Width { get; private set; }
         public int Height { get; private set; }
 
@@ -29,7 +29,6 @@ namespace Florentis
             this.when = when.ToString("o");
             Width = AreaWidth;
             Height = AreaHeight;
-            IsCaptured = true;
         }
 
         public string SigText
@@ -59,7 +58,6 @@ namespace Florentis
                 Height = int.Parse(parts[4]);
                 for (int i = 5; i + 1 < parts.Length; i += 2)
                     extraData[parts[i]] = parts[i + 1];
-                IsCaptured = true;
             }
         }
 
@@ -74,7 +72,6 @@ namespace Florentis
             extraData.Clear();
             who = why = when = null;
             Width = Height = 0;
-            IsCaptured = false;
         }
 
         public object RenderBitmap(string OutputFilename, int DimensionX, int DimensionY, string MimeType, float InkWidth, uint InkColor, uint BackgroundColor, float PaddingX, float PaddingY, RBFlags Flags)
