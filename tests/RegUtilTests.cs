@@ -8,6 +8,8 @@ using Xunit;
 
 public class RegUtilTests
 {
+    static int exitCode;
+
     // Runs RegUtil's own Main in the given folder and returns what it printed.
     static string Run(string folder, params string[] args)
     {
@@ -24,6 +26,8 @@ public class RegUtilTests
         {
             Console.SetOut(console);
             Directory.SetCurrentDirectory(current);
+            exitCode = Environment.ExitCode;
+            Environment.ExitCode = 0;
         }
         return output.ToString();
     }
@@ -60,9 +64,11 @@ public class RegUtilTests
         string registered = Run(folder);
         Assert.Contains("Error: Assembly.LoadFile: ", registered);
         Assert.Contains("RegisterAssembly failed.", registered);
+        Assert.Equal(1, exitCode);
 
         string unregistered = Run(folder, "x", "U", "u");
         Assert.DoesNotContain("Registering.", unregistered);
         Assert.Equal(2, unregistered.Split(new[] { "Error: Unregister: " }, StringSplitOptions.None).Length - 1);
+        Assert.Equal(1, exitCode);
     }
 }

@@ -3,7 +3,7 @@
  * through RegistrationServices, depending on the command-line arguments. With no arguments only
  * the register path runs. Each argument equal to "U" (ignoring case) runs the unregister path,
  * which loads the file again. Load and registration errors are caught and printed rather than
- * ending the program.
+ * ending the program, and set the exit code to 1.
  */
 using System;
 using System.IO;
@@ -61,11 +61,15 @@ namespace RegUtil
                     if (success)
                         Console.WriteLine("RegisterAssembly returned true.");
                     else
+                    {
                         Console.WriteLine("RegisterAssembly failed.");
+                        Environment.ExitCode = 1;
+                    }
                 }
                 catch (Exception ex)
                 {
                     Console.WriteLine("Error: RegistrationServices: " + ex.Message);
+                    Environment.ExitCode = 1;
                 }
 
             }
@@ -91,11 +95,15 @@ namespace RegUtil
                         if (success)
                             Console.WriteLine("Unregister successful.");
                         else
+                        {
                             Console.WriteLine("Unregister DLL failed.");
+                            Environment.ExitCode = 1;
+                        }
                     }
                     catch (Exception ex)
                     {
                         Console.WriteLine("Error: Unregister: " + ex.Message);
+                        Environment.ExitCode = 1;
                     }
                 }
             }
