@@ -12,7 +12,7 @@ namespace Florentis
     public interface ISigObj2 : ISigObj
     {
         [DispId(0)]
-        string SigText { [return: MarshalAs(UnmanagedType.BStr)][DispId(0), MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)][DispId(0)][param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        new string SigText { [return: MarshalAs(UnmanagedType.BStr)][DispId(0), MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)][DispId(0)][param: In, MarshalAs(UnmanagedType.BStr)] set; }
     }
 
     [ComImport, Guid("DCB4391F-BA9B-4753-B673-E281F91B9397"), DefaultMember("SigText"), TypeIdentifier]
@@ -29,7 +29,7 @@ namespace Florentis
         /// reached through this interface without a cast to a base interface.
         /// </summary>
         [DispId(0)]
-        string SigText { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)][return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0)][param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        new string SigText { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)][return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(0)][param: In, MarshalAs(UnmanagedType.BStr)] set; }
         [DispId(3)]
         bool IsCaptured { [MethodImpl(MethodImplOptions.InternalCall), DispId(3)] get; }
         [DispId(4)]
